@@ -1,0 +1,7 @@
+namespace TELRAVIK.UpdateWizard.Common
+{
+    public interface IUpdatesAvailable
+    {
+        UpdatesAvailableAction Show(string title, string message);
+    }
+}

@@ -1,0 +1,10 @@
+namespace TELRAVIK.UpdateWizard.Common
+{
+    public enum UpdatesAvailableAction
+    {
+        Run,
+        Ignored,
+        Closed,
+        Error
+    }
+}
