@@ -25,8 +25,6 @@ namespace TELRAVIK.UpdateWizard.Win8Util
             XmlDocument toastXml = ToastNotificationManager.GetTemplateContent(ToastTemplateType.ToastText02);
 
             //ToastText02 doesn't explicitly set the duration.
-            string toastXmlString = toastXml.GetXml();
-
             XmlNodeList toast = toastXml.GetElementsByTagName("toast");
             XmlAttribute durationAttr = toastXml.CreateAttribute("duration");
             durationAttr.NodeValue = "long";
@@ -39,8 +37,6 @@ namespace TELRAVIK.UpdateWizard.Win8Util
 
             IXmlNode messageNode = text.Item(1);
             messageNode.AppendChild(toastXml.CreateTextNode(message));
-
-            toastXmlString = toastXml.GetXml();
 
             ToastNotification toastNotification = new ToastNotification(toastXml);
 
